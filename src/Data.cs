@@ -25,7 +25,8 @@ public class DataBase
         var db = Database.Open("mynewdb");
         var selectQueryString = "SELECT * FROM sftdtl";
         List<proddata> lstPro = new List<proddata>();
-        foreach (var row in db.Query(selectQueryString))
+        // Mono's WebMatrix.Data gives null, not an empty sequence, when no row comes back.
+        foreach (var row in db.Query(selectQueryString) ?? new dynamic[0])
         {
             proddata pr = new proddata();
             // Row members are dynamic, so a misspelt column name fails only at run time, when the
@@ -77,12 +78,9 @@ public class DataBase
 
     public static Boolean update(proddata p)
     {
-        // Replacing is a delete by name followed by an insert, with no transaction and with both
-        // results ignored, so true is returned even if either step fails. Every row sharing the
-        // name is deleted and a single row is inserted.
-        remove(p.name);
-        adddata(p);
-        return true;
+        // Replacing is a delete by name followed by an insert, with no transaction. Every row
+        // sharing the name is deleted and a single row is inserted.
+        return remove(p.name) && adddata(p);
     }
         
 }
