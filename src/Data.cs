@@ -25,21 +25,22 @@ public class DataBase
         var db = Database.Open("mynewdb");
         var selectQueryString = "SELECT * FROM sftdtl";
         List<proddata> lstPro = new List<proddata>();
-        // Mono's WebMatrix.Data gives null, not an empty sequence, when no row comes back.
-        foreach (var row in db.Query(selectQueryString) ?? new dynamic[0])
-        {
-            proddata pr = new proddata();
-            // Row members are dynamic, so a misspelt column name fails only at run time, when the
-            // binder throws.
-            pr.name = row.name; 
-            pr.price = row.price;
-            pr.descrip = row.description;
-            pr.version = row.version;
-            pr.img = row.pathimg;
-            pr.prod = row.pathsoft;
-            pr.thumb = row.thumb;
-            lstPro.Add(pr);
-        }
+        // Mono's Query gives null when no row comes back.
+        using (db)
+            foreach (var row in db.Query(selectQueryString) ?? new dynamic[0])
+            {
+                proddata pr = new proddata();
+                // Row members are dynamic, so a misspelt column name fails only at run time, when the
+                // binder throws.
+                pr.name = row.name; 
+                pr.price = row.price;
+                pr.descrip = row.description;
+                pr.version = row.version;
+                pr.img = row.pathimg;
+                pr.prod = row.pathsoft;
+                pr.thumb = row.thumb;
+                lstPro.Add(pr);
+            }
         return lstPro;
     }
 
@@ -52,7 +53,8 @@ public class DataBase
             var insertQuery = "INSERT INTO sftdtl (name,price,description, version,pathsoft,pathimg,thumb) VALUES (@0, @1, @2, @3, @4 , @5 ,@6)";
             // The argument order must match the column list: prod goes to pathsoft at @4 and img
             // goes to pathimg at @5, which differs from the field order in proddata.
-            db.Execute(insertQuery, data.name, data.price, data.descrip, data.version, data.prod, data.img, data.thumb);
+            using (db)
+                db.Execute(insertQuery, data.name, data.price, data.descrip, data.version, data.prod, data.img, data.thumb);
             return true;
         }
         catch
@@ -67,7 +69,8 @@ public class DataBase
         {
             var db = Database.Open("mynewdb");
             var Query = "DELETE FROM sftdtl WHERE name=@0";
-            db.Execute(Query,s);
+            using (db)
+                db.Execute(Query,s);
             return true;
         }
         catch
